@@ -111,6 +111,7 @@ public class GameOverPanel : MonoBehaviour
     public void OnClickReplay()
     {
         AudioManager.StopBGM();
+        HomePanel.autoStart = true;
         SceneManager.LoadScene(this.gameObject.scene.name);
     }
 
