@@ -6,13 +6,10 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Lock = GameSkinItemBase.LockState;
 
-/// <summary>
-/// The game scene, built in code as the editor lays it out, with the fields the inspector sets.
-/// </summary>
+// The game scene, built in code as the editor lays it out, with the fields the inspector sets.
 public static class GameScene
 {
     public static Dictionary<string, Button> buttons;
-    public static List<GameSkinItemBase> skins;
     public static HomePanel home;
     public static SkinPanel skinPanel;
     public static UnlockAlert alert;
@@ -26,7 +23,6 @@ public static class GameScene
     static void Build()
     {
         buttons = new();
-        skins = new();
         // Prefabs lie under an inactive object, so only their copies run.
         var prefabs = Make("Prefabs");
         prefabs.SetActive(false);
@@ -87,6 +83,7 @@ public static class GameScene
         Make("StarMark", alertPanel);
         Make("LockMark", alertPanel);
         Button("OKButton", alertPanel, alert.OnClose, "ok");
+        Button("CloseButton", alertPanel, alert.OnClose, "close alert");
         Add<Text>("Text", Button("PlayVideoAdButton", alertPanel, alert.OnPlayVideoAd, "video").gameObject);
         Add<Text>("Text", Button("PurchaseButton", alertPanel, alert.OnPurchase, "buy").gameObject);
         Set(alert, "panel", alertPanel.transform);
@@ -101,12 +98,11 @@ public static class GameScene
         Button("CloseButton", skinPanel.gameObject, skinPanel.ClosePanel, "close");
         var locks = new[] { (Lock.Free, ""), (Lock.Money, "100"), (Lock.RoundTopScore, "5"), (Lock.TotalScore, "10"), (Lock.VideoAd, "") };
         foreach (var (lockState, lockInfo) in locks) {
-            var item = Add<GameSkinItemBase>(lockState + "Skin", skinPanel.contentView);
+            var item = Button(lockState + "Skin", skinPanel.contentView, null, "skin " + ((int)lockState + 1)).gameObject.AddComponent<GameSkinItemBase>();
             item.skinPrefab = Make(item.name, prefabs);
             item.lockState = lockState;
             item.lockInfo = lockInfo;
-            item.gameObject.AddComponent<Button>().onClick = item.OnClickItem;
-            skins.Add(item);
+            item.GetComponent<Button>().onClick = item.OnClickItem;
         }
 
         home = Add<HomePanel>("HomePanel");
@@ -129,7 +125,10 @@ public static class GameScene
         return o;
     }
 
-    static T Add<T>(string name, GameObject parent = null) where T : Component, new() => Make(name, parent).AddComponent<T>();
+    static T Add<T>(string name, GameObject parent = null) where T : Component, new()
+    {
+        return Make(name, parent).AddComponent<T>();
+    }
 
     static Button Button(string name, GameObject parent, Action onClick, string command = null)
     {

@@ -1,5 +1,4 @@
-// The host's part: loads the game scene, steps the engine and turns typed commands into holds
-// and button clicks, printing a status line after each.
+// The host's part: loads the scene, steps the engine, turns commands into holds and clicks.
 using System;
 using System.Linq;
 using UnityEngine;
@@ -15,22 +14,23 @@ for (string line; (line = Console.ReadLine()) != null; Status()) {
         Input.anyKey = words[0] == "hold";
         Engine.Run(number);
         Input.anyKey = false;
-    } else if (words[0] == "skin" && number >= 1 && number <= GameScene.skins.Count) {
-        Click(GameScene.skins[(int)number - 1].GetComponent<Button>());
-    } else if (GameScene.buttons.TryGetValue(words[0], out var button)) {
+    } else if (GameScene.buttons.TryGetValue(words[0] == "skin" ? "skin " + words[1] : words[0] + (words[0] == "close" && Shown(GameScene.alert) ? " alert" : ""), out var button)) {
         Click(button);
     } else {
         Console.WriteLine("Commands: wait S, hold S, start, rank, skins, skin N, close, buy, video, ok, share, rate, replay");
     }
 }
 
+static bool Shown(Component c) => c.gameObject.activeInHierarchy;
+
+// The unlock alert covers the screen while it shows.
 static void Click(Button button)
 {
-    if (button.gameObject.activeInHierarchy && button.interactable) {
+    if (Shown(button) && button.interactable && (!Shown(GameScene.alert) || button.GetComponentInParent<UnlockAlert>() != null)) {
         button.onClick();
         Engine.Step();
     } else {
-        Console.WriteLine("That button is not shown or not enabled.");
+        Console.WriteLine("Not shown or disabled.");
     }
 }
 
@@ -39,18 +39,17 @@ static void Status()
     var game = MainGameController.Instance;
     var panels = new[] { GameScene.home.startButton, game.gameHUD.gameObject, GameScene.skinPanel.gameObject, GameScene.alert.gameObject, game.gameOverPanel.gameObject };
     var status = $"[{string.Join(" ", panels.Where(p => p.activeInHierarchy).Select(p => p.name))}]";
-    if (game.player != null) {
-        var pitch = game.player.GetComponentInChildren<MiddleLineSoundEffect>().GetComponent<AudioSource>().pitch;
-        status += $" ball y={game.player.transform.position.y:0.00} trail={game.player.GetComponent<TrailRenderer>().time:0.##} pitch={pitch:0.##}";
+    var ball = game.player;
+    if (ball != null) {
+        status += $" ball y={ball.transform.position.y:0.00} trail={ball.GetComponent<TrailRenderer>().time:0.##} pitch={ball.GetComponentInChildren<AudioSource>().pitch:0.##}";
     }
     status += $" score={game.gameHUD.Score} stars={PlayerWarehouse.PlayerMoney} best={PlayerWarehouse.BestScoreRecord}";
-    if (GameScene.skinPanel.gameObject.activeInHierarchy) {
-        status += " skins:" + string.Concat(GameScene.skins.Select(s => $" {s.name}{(s.Selected ? "*" : "")}{(s.IsLocked ? "(locked)" : "")}"));
+    if (Shown(GameScene.skinPanel)) {
+        status += " skins:" + string.Concat(GameScene.skinPanel.Items.Select(s => $" {s.name}{(s.Selected ? "*" : "")}{(s.IsLocked ? "(locked)" : "")}"));
     }
-    if (GameScene.alert.gameObject.activeInHierarchy) {
-        var parts = GameScene.alert.gameObject.GetComponentsInChildren<Transform>().Where(t => t.name.EndsWith("Mark") || t.name.EndsWith("Button"))
-            .Select(t => t.name + (t.GetComponent<Button>()?.interactable == false ? "(disabled)" : ""));
-        status += $" alert: {string.Join(" ", parts)} | {string.Join(" | ", GameScene.alert.gameObject.GetComponentsInChildren<Text>().Select(t => t.text))}";
+    if (Shown(GameScene.alert)) {
+        var shown = GameScene.alert.gameObject.GetComponentsInChildren<Transform>().Skip(2);
+        status += " alert:" + string.Concat(shown.Select(t => " " + (t.GetComponent<Text>()?.text ?? t.name + (t.GetComponent<Button>()?.interactable == false ? "(disabled)" : ""))));
     }
     Console.WriteLine(status);
 }

@@ -14,9 +14,7 @@ public static class AudioManager
         }
     }
 
-    /// <summary>
-    /// Stops the music that MainGameController.Play started.
-    /// </summary>
+    // The music that MainGameController.Play started.
     public static void StopBGM()
     {
         MainGameController.Instance.bgm.Stop();

@@ -1,8 +1,6 @@
 public static class GameInfo
 {
-    /// <summary>
-    /// Counted once per launch, when the class is first used.
-    /// </summary>
+    // Counted once per launch, when the class is first used.
     static GameInfo()
     {
         LaunchTimes++;

@@ -33,20 +33,21 @@ public class GameSkinItemBase : CollectionItem<GameSkinItemBase>
         }
     }
 
-    public void Unlock()
-    {
-        PlayerSettingRW.SetPlayerValue(UnlockedKey, true);
-    }
-
+    // The choice is kept, and selected again here.
     public override void InitItem()
     {
-        Selected = PlayerSettingRW.GetPlayerStringValue(SkinPanel.SelectedSkinKey, "") == name;
+        Selected = PlayerSettingRW.GetPlayerBoolValue("SkinSelected_" + name, false);
+        onSelectionChanged += (item, selected) => PlayerSettingRW.SetPlayerValue("SkinSelected_" + name, selected);
     }
 
     public override void OnClickItem()
     {
         if (IsLocked) {
-            GetComponentInParent<SkinPanel>().ShowUnlockAlert(this);
+            // The panel's alert unlocks the skin and picks it.
+            GetComponentInParent<SkinPanel>().unlockAlert.ShowAlert(skinPrefab, lockState, lockInfo, () => {
+                PlayerSettingRW.SetPlayerValue(UnlockedKey, true);
+                base.OnClickItem();
+            });
         } else {
             base.OnClickItem();
         }

@@ -6,28 +6,22 @@ public class InsertTypeAdHub
     public event Action<InsertTypeAdHub, object> onInsertTypeAdClosed;
     public event Action<InsertTypeAdHub, object> onVideoAdRewarded;
 
-    InterstitialAd  interstitialAd  = new InterstitialAd();
-    RewardedAd      rewardedAd      = new RewardedAd();
-
-    public InsertTypeAdHub()
-    {
-        interstitialAd.OnAdClosed += () => onInsertTypeAdClosed?.Invoke(this, interstitialAd);
-        rewardedAd.OnUserEarnedReward += () => onVideoAdRewarded?.Invoke(this, rewardedAd);
-    }
+    FullScreenAd interstitialAd = new FullScreenAd("interstitial");
+    FullScreenAd rewardedAd     = new FullScreenAd("rewarded video");
 
     public bool IsRewardVideoLoaded => rewardedAd.IsLoaded();
 
     public bool ShowInsertAd()
     {
         if (!interstitialAd.IsLoaded()) { return false; }
-        interstitialAd.Show();
+        interstitialAd.Show(() => onInsertTypeAdClosed?.Invoke(this, interstitialAd));
         return true;
     }
 
     public bool PlayRewardAdVideo()
     {
         if (!IsRewardVideoLoaded) { return false; }
-        rewardedAd.Show();
+        rewardedAd.Show(() => onVideoAdRewarded?.Invoke(this, rewardedAd));
         return true;
     }
 }

@@ -12,11 +12,6 @@ public static class PlayerSettingRW
         return PlayerPrefs.GetInt(key, defaultValue);
     }
 
-    public static string GetPlayerStringValue(string key, string defaultValue)
-    {
-        return PlayerPrefs.GetString(key, defaultValue);
-    }
-
     public static void SetPlayerValue(string key, bool value)
     {
         SetPlayerValue(key, value ? 1 : 0);
@@ -25,12 +20,6 @@ public static class PlayerSettingRW
     public static void SetPlayerValue(string key, int value)
     {
         PlayerPrefs.SetInt(key, value);
-        PlayerPrefs.Save();
-    }
-
-    public static void SetPlayerValue(string key, string value)
-    {
-        PlayerPrefs.SetString(key, value);
         PlayerPrefs.Save();
     }
 }

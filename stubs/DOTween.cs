@@ -1,5 +1,4 @@
-// Stand-in for the DOTween plug-in: a tween moves its value as the engine steps, then calls
-// onComplete.
+// Stand-in for the DOTween plug-in: tweens move as the engine steps, then call onComplete.
 using System;
 using System.Collections;
 using UnityEngine;
@@ -26,16 +25,16 @@ public static class ShortcutExtensions
     static Tween Play(Vector3 from, Vector3 to, float duration, Action<Vector3> set)
     {
         var tween = new Tween();
-        Engine.StartRoutine(null, Run(tween, from, to, duration, set));
+        Engine.StartRoutine(null, Run());
         return tween;
-    }
 
-    static IEnumerator Run(Tween tween, Vector3 from, Vector3 to, float duration, Action<Vector3> set)
-    {
-        for (float t = Time.deltaTime; t < duration + 0.001f; t += Time.deltaTime) {
-            yield return null;
-            set(Vector3.Lerp(from, to, t / duration));
+        IEnumerator Run()
+        {
+            for (float t = Time.deltaTime; t < duration + 0.001f; t += Time.deltaTime) {
+                yield return null;
+                set(Vector3.Lerp(from, to, t / duration));
+            }
+            tween.onComplete?.Invoke();
         }
-        tween.onComplete?.Invoke();
     }
 }

@@ -1,5 +1,4 @@
-// Stand-in for the Google Mobile Ads plug-in (an ad service): ads count as loaded, each show
-// logs, a shown interstitial closes and a shown rewarded video rewards.
+// Stand-in for the Google Mobile Ads plug-in: ads are loaded, shows log and end at once.
 using System;
 using UnityEngine;
 
@@ -9,32 +8,20 @@ public enum AdPosition { Top, Bottom }
 
 public class BannerView
 {
-    AdPosition position;
-    public BannerView(AdPosition position) => this.position = position;
-    public void Show() => Debug.Log($"Ad: banner shown at {position}");
+    public BannerView(AdPosition position) { }
+    public void Show() => Debug.Log("Ad: banner shown");
     public void Hide() => Debug.Log("Ad: banner hidden");
 }
 
-public class InterstitialAd
+public class FullScreenAd
 {
-    public event Action OnAdClosed;
+    string kind;
+    public FullScreenAd(string kind) => this.kind = kind;
     public bool IsLoaded() => true;
 
-    public void Show()
+    public void Show(Action onClosedOrRewarded)
     {
-        Debug.Log("Ad: interstitial shown");
-        OnAdClosed?.Invoke();
-    }
-}
-
-public class RewardedAd
-{
-    public event Action OnUserEarnedReward;
-    public bool IsLoaded() => true;
-
-    public void Show()
-    {
-        Debug.Log("Ad: rewarded video shown");
-        OnUserEarnedReward?.Invoke();
+        Debug.Log($"Ad: {kind} shown");
+        onClosedOrRewarded();
     }
 }

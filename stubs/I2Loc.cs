@@ -1,5 +1,4 @@
-// Stand-in for the I2 Localization plug-in: terms come from the game's terms file, one
-// "Term=English text" a line.
+// Stand-in for the I2 Localization plug-in: "Term=English text" lines in the game's terms file.
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -1,5 +1,4 @@
-// Stand-in for the device's share sheet: logs what is shared and reports the share completed,
-// unless a caller has set cancel.
+// Stand-in for the device's share sheet: logs, and completes unless a caller set cancel.
 using System;
 using UnityEngine;
 

@@ -1,5 +1,4 @@
-// Stand-in for Unity's scene manager: a scene is built again by the builder that the host
-// registered under its name.
+// Stand-in for Unity's scene manager: the host registers each scene's builder.
 namespace UnityEngine.SceneManagement;
 
 public struct Scene

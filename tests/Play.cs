@@ -1,21 +1,18 @@
 using System;
 using System.IO;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary>
-/// Loads the example's scene from fresh PlayerPrefs and plays it as the host does.
-/// </summary>
+// Loads the example's scene from fresh PlayerPrefs and plays it as the host does.
 static class Play
 {
     static StringWriter log;
     public static MainGameController Game => MainGameController.Instance;
     public static float Y => Game.player.transform.position.y;
-    public static bool Logged(string text) => log.ToString().Contains(text);
     public static bool Shown(Component c) => c.gameObject.activeInHierarchy;
+    public static bool Logged(string text, bool last = false) => last ? log.ToString().TrimEnd().EndsWith(text) : log.ToString().Contains(text);
 
     public static void Load()
     {
@@ -26,9 +23,7 @@ static class Play
         GameScene.Load();
     }
 
-    /// <summary>
-    /// Starts a round from the menu, with a probe on the ball that counts its messages.
-    /// </summary>
+    // Starts a round from the menu, with a probe on the ball that counts presses and releases.
     public static Probe Round()
     {
         Load();
@@ -45,18 +40,11 @@ static class Play
             Engine.Step();
         }
     }
-
-    public static T Field<T>(object target, string name)
-    {
-        return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Static).GetValue(target);
-    }
 }
 
 class Probe : MonoBehaviour
 {
-    public int zigs, zags, crossings;
+    public int zigs, zags;
     void OnZig() => zigs++;
     void OnZag() => zags++;
-    void OnOverMiddleLine(GameObject player) => crossings++;
-    void OnBelowMiddleLine(GameObject player) => crossings++;
 }

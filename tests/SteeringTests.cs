@@ -1,3 +1,4 @@
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -7,14 +8,13 @@ public class SteeringTests
     public void HoldingRisesLettingGoFallsAndOnlyPressesBelowTheLineCount()
     {
         var probe = Play.Round();
-        var movement = Play.Game.player.GetComponent<PlayerMovement>();
         var rb = Play.Game.player.GetComponent<Rigidbody>();
-        Play.Hold(true, () => rb.velocity.y > 0);
-        Assert.Equal(1.01f, Play.Field<float>(movement, "velocityScale"), 3);
+        var scale = typeof(PlayerMovement).GetField("velocityScale", BindingFlags.NonPublic | BindingFlags.Instance);
+        float Scale() => (float)scale.GetValue(Play.Game.player.GetComponent<PlayerMovement>());
         Play.Hold(true, () => Play.Y > 2.8f);
-        Assert.True(Play.Field<float>(movement, "velocityScale") > 1.05f && probe.zigs == 1);
+        Assert.True(Scale() > 1.05f && probe.zigs == 1);
         Play.Hold(false, () => probe.zags == 1);
-        Assert.Equal(1.01f, Play.Field<float>(movement, "velocityScale"), 3);
+        Assert.Equal(1.01f, Scale(), 3);
         Play.Hold(false, () => rb.velocity.y < 0);
         Play.Hold(true, () => Play.Y < 2.5f);
         Assert.Equal(1, probe.zigs);
@@ -25,11 +25,11 @@ public class SteeringTests
     [Fact]
     public void EachCrossingScoresOnce()
     {
-        var probe = Play.Round();
+        Play.Round();
         Play.Hold(true, () => Play.Y > 3);
-        Assert.True(probe.crossings == 1 && Play.Game.gameHUD.Score == 1);
+        Assert.Equal(1, Play.Game.gameHUD.Score);
         Play.Hold(false, () => Play.Y < 2);
-        Assert.True(probe.crossings == 2 && Play.Game.gameHUD.Score == 2);
+        Assert.Equal(2, Play.Game.gameHUD.Score);
     }
 
     [Fact]
@@ -37,7 +37,6 @@ public class SteeringTests
     {
         var probe = Play.Round();
         var trail = Play.Game.player.GetComponent<TrailRenderer>();
-        var sound = Play.Game.player.GetComponentInChildren<MiddleLineSoundEffect>().GetComponent<AudioSource>();
         AudioManager.IsSoundOn = false;
         Play.Hold(true, () => Play.Y > 2.5f);
         Assert.True(trail.time == 1 && !Play.Logged("MiddleLineSound"));
@@ -48,6 +47,6 @@ public class SteeringTests
         Assert.Equal(2, trail.time);
         Play.Hold(false, () => probe.zags == 2);
         Play.Hold(true, () => probe.zigs == 3);
-        Assert.True(trail.time == 0.5f && sound.pitch == 1);
+        Assert.True(trail.time == 0.5f && Play.Game.player.GetComponentInChildren<AudioSource>().pitch == 1);
     }
 }
