@@ -83,7 +83,7 @@ public static class GameScene
         Make("StarMark", alertPanel);
         Make("LockMark", alertPanel);
         Button("OKButton", alertPanel, alert.OnClose, "ok");
-        Button("CloseButton", alertPanel, alert.OnClose, "close alert");
+        Button("CloseButton", alert.gameObject, alert.OnClose, "close alert");
         Add<Text>("Text", Button("PlayVideoAdButton", alertPanel, alert.OnPlayVideoAd, "video").gameObject);
         Add<Text>("Text", Button("PurchaseButton", alertPanel, alert.OnPurchase, "buy").gameObject);
         Set(alert, "panel", alertPanel.transform);
