@@ -16,6 +16,7 @@ public class GameSkinItemBase : CollectionItem<GameSkinItemBase>
     public string       lockInfo;
 
     string UnlockedKey => "SkinUnlocked_" + name;
+    string SelectedKey => "SkinSelected_" + name;
 
     // Money and VideoAd skins stay locked until bought or watched, score skins until reached.
     public bool IsLocked {
@@ -36,8 +37,8 @@ public class GameSkinItemBase : CollectionItem<GameSkinItemBase>
     // The choice is kept, and selected again here.
     public override void InitItem()
     {
-        Selected = PlayerSettingRW.GetPlayerBoolValue("SkinSelected_" + name, false);
-        onSelectionChanged += (item, selected) => PlayerSettingRW.SetPlayerValue("SkinSelected_" + name, selected);
+        Selected = PlayerSettingRW.GetPlayerBoolValue(SelectedKey, false);
+        onSelectionChanged += (item, selected) => PlayerSettingRW.SetPlayerValue(SelectedKey, selected);
     }
 
     public override void OnClickItem()
