@@ -17,7 +17,7 @@ for (string line; (line = Console.ReadLine()) != null; Status()) {
     } else if (GameScene.buttons.TryGetValue(words[0] == "skin" ? "skin " + words[1] : words[0] + (words[0] == "close" && Shown(GameScene.alert) ? " alert" : ""), out var button)) {
         Click(button);
     } else {
-        Console.WriteLine("Commands: wait S, hold S, start, rank, skins, skin N, close, buy, video, ok, share, rate, replay");
+        Console.WriteLine("Unknown command: see README.md.");
     }
 }
 

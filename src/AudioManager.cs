@@ -14,7 +14,6 @@ public static class AudioManager
         }
     }
 
-    // The music that MainGameController.Play started.
     public static void StopBGM()
     {
         MainGameController.Instance.bgm.Stop();

@@ -34,7 +34,6 @@ public class GameSkinItemBase : CollectionItem<GameSkinItemBase>
         }
     }
 
-    // The choice is kept, and selected again here.
     public override void InitItem()
     {
         Selected = PlayerSettingRW.GetPlayerBoolValue(SelectedKey, false);
@@ -44,7 +43,6 @@ public class GameSkinItemBase : CollectionItem<GameSkinItemBase>
     public override void OnClickItem()
     {
         if (IsLocked) {
-            // The panel's alert unlocks the skin and picks it.
             GetComponentInParent<SkinPanel>().unlockAlert.ShowAlert(skinPrefab, lockState, lockInfo, () => {
                 PlayerSettingRW.SetPlayerValue(UnlockedKey, true);
                 base.OnClickItem();

@@ -162,8 +162,9 @@ public class UnlockAlert : MonoBehaviour
     {
         var hub = AdManager.Instance.GetInsertTypeAdHub();
 
-        // The handler is added before playback so the reward event is caught. It is removed again
-        // if playback does not start.
+        // The handler is added before playback so the reward event is caught, once. It is removed
+        // again if playback does not start, and when the alert closes.
+        hub.onVideoAdRewarded -= OnVideoAdRewarded;
         hub.onVideoAdRewarded += OnVideoAdRewarded;
 
         if (hub.PlayRewardAdVideo() == false) {
@@ -198,6 +199,7 @@ public class UnlockAlert : MonoBehaviour
     {
         // The cleanup waits for the slide-out, so the skin preview stays visible while the panel
         // leaves.
+        AdManager.Instance.GetInsertTypeAdHub().onVideoAdRewarded -= OnVideoAdRewarded;
         panel.DOLocalMove(Vector3.down * 600, 0.2f).onComplete = () => {
             unlockCallback = null;
             Destroy(skin);

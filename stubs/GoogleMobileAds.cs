@@ -1,4 +1,5 @@
-// Stand-in for the Google Mobile Ads plug-in: ads are loaded, shows log and end at once.
+// Stand-in for the Google Mobile Ads plug-in: ads are loaded, shows log and end at
+// once unless a caller set closedEarly.
 using System;
 using UnityEngine;
 
@@ -15,6 +16,7 @@ public class BannerView
 
 public class FullScreenAd
 {
+    public static bool closedEarly;
     string kind;
     public FullScreenAd(string kind) => this.kind = kind;
     public bool IsLoaded() => true;
@@ -22,6 +24,6 @@ public class FullScreenAd
     public void Show(Action onClosedOrRewarded)
     {
         Debug.Log($"Ad: {kind} shown");
-        onClosedOrRewarded();
+        if (!closedEarly) { onClosedOrRewarded(); }
     }
 }

@@ -1,4 +1,5 @@
 using System.Linq;
+using GoogleMobileAds.Api;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -62,6 +63,14 @@ public class SkinTests
         Engine.Run(0.2f);
         Assert.True(PlayerWarehouse.PlayerMoney == 50 && skin.Selected && !Play.Shown(Alert));
         skin = GameScene.skinPanel.Items[4];
+        skin.OnClickItem();
+        FullScreenAd.closedEarly = true;
+        Alert.OnPlayVideoAd();
+        Alert.OnPlayVideoAd();
+        FullScreenAd.closedEarly = false;
+        Alert.OnClose();
+        Engine.Run(0.2f);
+        AdManager.Instance.GetInsertTypeAdHub().PlayRewardAdVideo();
         skin.OnClickItem();
         Alert.OnPlayVideoAd();
         Engine.Run(0.2f);
