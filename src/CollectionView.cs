@@ -19,8 +19,7 @@ public class CollectionView<T> : MonoBehaviour where T : CollectionItem<T>
         get 
         {
             // Each read builds a new list, and inactive children are left out.
-            var items = contentView.GetComponentsInChildren<T>();
-            return new List<T>(items);
+            return new List<T>(contentView.GetComponentsInChildren<T>());
         }
     }
 
@@ -30,8 +29,7 @@ public class CollectionView<T> : MonoBehaviour where T : CollectionItem<T>
     }
     public void RegistItems()
     {
-        var items = Items;
-        foreach (var item in items)
+        foreach (var item in Items)
         {
             item.InitItem();
             // Each call to RegistItems subscribes again, so calling it twice makes listeners hear

@@ -70,15 +70,13 @@ public class GameOverPanel : MonoBehaviour
 
     public void ShowPanel(bool newRecord)
     {
-        var isRewardAvailable = true;
-
         if (newRecord) {
             // This flag is persisted and set only on a new record. A successful share is the only
             // thing here that clears it.
-            IsNewRecordRewardAvailable = isRewardAvailable;
+            IsNewRecordRewardAvailable = true;
         }
 
-        rateRewardMark.SetActive(RateShareHelper.Rated == false && isRewardAvailable);
+        rateRewardMark.SetActive(RateShareHelper.Rated == false);
         shareRewardMark.SetActive(IsNewRecordRewardAvailable);
 
         var maingame = MainGameController.Instance;

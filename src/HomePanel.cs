@@ -26,16 +26,14 @@ public class HomePanel : MonoBehaviour
             return PlayerSettingRW.GetPlayerIntValue("HomeBallzBadge", 0);
         }
         set {
-            int num = value;
-
-            PlayerSettingRW.SetPlayerValue("HomeBallzBadge", num);
+            PlayerSettingRW.SetPlayerValue("HomeBallzBadge", value);
 
             // This expects a child named "Badge" with a "Text" child under it.
             var badge = ballzButton.transform.Find("Badge");
 
-            if (num > 0) {
+            if (value > 0) {
                 badge.gameObject.SetActive(true);
-                badge.Find("Text").GetComponent<Text>().text = num.ToString();
+                badge.Find("Text").GetComponent<Text>().text = value.ToString();
             } else {
                 badge.gameObject.SetActive(false);
             }

@@ -30,7 +30,7 @@ public class UnlockAlert : MonoBehaviour
         this.lockState  = lockState;
         this.lockInfo   = lockInfo;
 
-        skin = Instantiate(skinPrefab, skinContainer) as GameObject;
+        skin = Instantiate(skinPrefab, skinContainer);
         skin.layer = gameObject.layer;
 
         // The layer is copied to the whole preview hierarchy so it renders on the alert's layer.
