@@ -74,7 +74,7 @@ public class PlayerMovement : MonoBehaviour
             targetVelocity = zagVelocity * velocityScale;
         }
 
-        targetAngle = Mathf.Atan2(targetVelocity.x, targetVelocity.y) * 180 / 3.1415927f;
+        targetAngle = Mathf.Atan2(targetVelocity.x, targetVelocity.y) * 180 / Mathf.PI;
         // Rotation and velocity close 2*deltaTime of the gap each step, for example 4% at 0.02 s.
         float lerpScale = Time.deltaTime * 2;
         transform.localRotation = Quaternion.Lerp(transform.localRotation, Quaternion.AngleAxis(targetAngle, Vector3.back), lerpScale);
